@@ -13,13 +13,10 @@ namespace Soomla.Store {
 	}
 
 	public abstract class VirtualItem {
-		public string Name;
-		public string Description;
 		public string ItemId;
 
+		// Names and descriptions are shown by nothing here.
 		protected VirtualItem(string name, string description, string itemId) {
-			Name = name;
-			Description = description;
 			ItemId = itemId;
 		}
 
@@ -76,11 +73,9 @@ namespace Soomla.Store {
 	}
 
 	public class VirtualCategory {
-		public string Name;
 		public List<string> GoodItemIds;
 
 		public VirtualCategory(string name, List<string> goodItemIds) {
-			Name = name;
 			GoodItemIds = goodItemIds;
 		}
 	}
