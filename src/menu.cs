@@ -362,14 +362,15 @@ public class menu : MonoBehaviour
 		if(musicMute == 0) {
 		if(GUI.Button(new Rect((sW/16)*6, sH/8 * 2.0f, (sW/16)*4, (sH/8)*1), "Music: ON", customButton)) {
 			musicMute = 1;
-			// music is null when no soundtrack object was found, and this line then throws.
-			music.volume = (1.0f-musicMute); 
+			if(music)
+				music.volume = (1.0f-musicMute); 
 			PlayerPrefs.SetInt("musicMute", musicMute);
 		}
 		} else {
 		if(GUI.Button(new Rect((sW/16)*6, sH/8 * 2.0f, (sW/16)*4, (sH/8)*1), "Music: OFF", customButton)) {
 			musicMute = 0;
-			music.volume = (1.0f-musicMute); 
+			if(music)
+				music.volume = (1.0f-musicMute); 
 			PlayerPrefs.SetInt("musicMute", musicMute);
 		}
 		}

@@ -65,6 +65,13 @@ public class StartTests {
 		Assert.Equal(1, Play.Count("Controls: GYRO"));
 		Play.Tap("Back");
 		Assert.Equal(1, Play.Count("Best Drivers"));
+		// A menu started with no soundtrack object still toggles and saves the music setting.
+		Play.Start(scene: "menu");
+		Engine.Run(1);
+		Play.Tap("Options");
+		Play.Tap("Music: ON");
+		Assert.Equal(1, Play.Count("Music: OFF"));
+		Assert.Equal(1, PlayerPrefs.GetInt("musicMute"));
 	}
 
 	[Fact]
