@@ -15,7 +15,7 @@ public class init : MonoBehaviour {
         // Additive so the soundtrack scene's objects exist alongside this scene; intro finds
         // "soundtrack" by name.
         Application.LoadLevelAdditive("soundtrack");
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         if (Social.localUser.authenticated) {
             // Do Nothing!
         } else {

@@ -13,7 +13,7 @@ public class soundtrack : MonoBehaviour
 	void Awake() {
 		DontDestroyOnLoad(this.transform.gameObject);
 		// Keeps the screen on for the whole game, since this object is never destroyed.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		// Random.Range with int arguments excludes the upper bound, so every clip can be picked
 		// and an empty array throws.
