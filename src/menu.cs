@@ -307,13 +307,13 @@ public class menu : MonoBehaviour
 		sH = Screen.height;
 		sW = Screen.width;
 		
-		customBox.fontSize = (int)((float)sH*0.06f);
+		customBox.fontSize = (int)(sH*0.06f);
 		customBox.alignment = TextAnchor.MiddleCenter; 
 		
-		customButton.fontSize = (int)((float)sH*0.06f);
+		customButton.fontSize = (int)(sH*0.06f);
 		customButton.alignment = TextAnchor.MiddleCenter; 
 		
-		customLabel.fontSize = (int)((float)sH*0.06f);
+		customLabel.fontSize = (int)(sH*0.06f);
 		customLabel.alignment = TextAnchor.MiddleCenter; 
 		
 		
@@ -418,11 +418,11 @@ public class menu : MonoBehaviour
 		
 		
 		for(int i = 0; i < carCount; i++) {
-			customBox.fontSize = (int)((float)sH*0.05f);
+			customBox.fontSize = (int)(sH*0.05f);
 			if(carDescrition[i].Length > 0)
 				GUI.Box(new Rect((sW/16)*1.5f + ((sW/16)*4.5f)*(i-carSliderPos), (sH/8)*1.5f, (sW/16)*4, (sH/8)*1), carDescrition[i], customBox);	
 			
-			customBox.fontSize = (int)((float)sH*0.06f);
+			customBox.fontSize = (int)(sH*0.06f);
 			
 			GUI.DrawTexture(new Rect((sW/16)*1.5f + ((sW/16)*4.5f)*(i-carSliderPos), (sH/8)*2.5f, (sW/16)*4, (sH/8)*2), carTexture[i], ScaleMode.StretchToFill);
 			if(carOwn[i] > 0) {  
@@ -569,11 +569,11 @@ public class menu : MonoBehaviour
 		
 		if(menuID == 4) {
 			
-			customBox.fontSize = (int)((float)sH*0.05f);
+			customBox.fontSize = (int)(sH*0.05f);
 			
 			if(carDescrition[selectedCar].Length > 0)
 				GUI.Box(new Rect((sW/16)*12.0f, (sH/8)*1.0f, (sW/16)*4, (sH/8)*1), carDescrition[selectedCar], customBox);	
-		  customBox.fontSize = (int)((float)sH*0.06f);
+		  customBox.fontSize = (int)(sH*0.06f);
 			
 			
 			GUI.DrawTexture(new Rect((sW/16)*8, (sH/8)*2.5f, (sW/16)*8, (sH/8)*4), carTexture[selectedCar], ScaleMode.StretchToFill);
@@ -594,7 +594,7 @@ public class menu : MonoBehaviour
 			
 			
 			
-			customButton.fontSize = (int)((float)sH*0.05f);
+			customButton.fontSize = (int)(sH*0.05f);
 			
 			if(GUI.Button(new Rect((sW/16)*3.5f, (sH/8)*1.75f, (sW/16)*5.5f, (sH/8)*1), "Upgrade ("+UpgradeCost(1)+" gold)", customButton)) {
 				// Cost is worked out again here from the same level, so the price paid matches the
@@ -648,7 +648,7 @@ public class menu : MonoBehaviour
 				}
 			}
 			
-			customButton.fontSize = (int)((float)sH*0.06f);
+			customButton.fontSize = (int)(sH*0.06f);
 			
 			
 			customLabel.alignment = TextAnchor.MiddleLeft; 
