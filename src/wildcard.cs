@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using Soomla;
 using UnityEngine;
 using Soomla.Store;
